@@ -25,12 +25,11 @@ namespace ChromatixCommon
 		/// <summary>
 		/// Appends an element whose path is this path with its index, and raises ArrayCountChanged.
 		/// </summary>
-		public Parameter AddElement()
+		public void AddElement()
 		{
 			Parameter element = new Parameter(string.Format("{0}[{1}]", m_Path, m_Elements.Count));
 			m_Elements.Add(element);
 			ArrayCountChanged?.Invoke(this, element, m_Elements.Count - 1, true);
-			return element;
 		}
 		public string Path
 		{
