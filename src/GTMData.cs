@@ -32,12 +32,12 @@ namespace GTM    //GTM block
         /// A null parameter is ignored and the region keeps its current one. The version numbers
         /// are only logged, not stored.
         /// </summary>
-        public void SetCurrentTriggerParameter(Parameter p, int nMajor, int nMinjor, int Patch)
+        public void SetCurrentTriggerParameter(Parameter p, int nMajor, int nMinor, int Patch)
         {
             if (p != null)
             {
                 m_RegionParameter = p;
-                ChromatixFramework.ChromatixMain.Log(string.Format("module version info, {0} = {1}, {2} = {3}, {4} = {5}", "nMajor", nMajor, "nMinjor", nMinjor, "Patch", Patch));
+                ChromatixFramework.ChromatixMain.Log(string.Format("module version info, {0} = {1}, {2} = {3}, {4} = {5}", "nMajor", nMajor, "nMinjor", nMinor, "Patch", Patch));
             }
         }
         public ParameterBase ParameterBase
@@ -126,7 +126,7 @@ namespace GTM    //GTM block
         /// Looks up or creates the entry for the parameter's path and makes it current. Selecting
         /// the same trigger point again reuses its entry, so its window and settings carry over.
         /// </summary>
-        public void SetCurrentTriggerParameter(Parameter p, int nMajor, int nMinjor, int Patch)
+        public void SetCurrentTriggerParameter(Parameter p, int nMajor, int nMinor, int Patch)
         {
             if (p != null)
             {
@@ -142,7 +142,7 @@ namespace GTM    //GTM block
 
                 m_RegionData = rd;
 
-                m_RegionData.SetCurrentTriggerParameter(p, nMajor, nMinjor, Patch);
+                m_RegionData.SetCurrentTriggerParameter(p, nMajor, nMinor, Patch);
             }
         }
         /// <summary>
