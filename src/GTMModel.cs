@@ -18,7 +18,6 @@ namespace GTM
 
         public GTMModel()
         {
-            m_data = null;
             m_data = new GTMData();
         }
         ~GTMModel()
@@ -32,7 +31,7 @@ namespace GTM
         /// </summary>
         public void Init()
         {
-            GTMBlock mod = (this.Module as GTMBlock);
+            GTMBlock mod = this.Module as GTMBlock;
             
             Parameter module = mod.ModuleParameter;
             if (module != null)

@@ -53,8 +53,7 @@ namespace GTM
             _model = this.Model as GTMModel;
 			_model.Init();
 			
-			GridLength width = new GridLength(0);
-			Column2.Width = width;
+			Column2.Width = new GridLength(0);
 
 			if (_model.TriggerParameterRoot != null)
             {
@@ -96,7 +95,7 @@ namespace GTM
 		public override void OnCreate()
 		{
 			_model = this.Model as GTMModel;
-			GTMBlock mod = (_model.Module as GTMBlock);
+			GTMBlock mod = _model.Module as GTMBlock;
 			if (mod != null)
 			{
 				//show for Mono pipe
@@ -163,7 +162,7 @@ namespace GTM
 		/// </summary>
 		private void buttonSimulate_Click(object sender, RoutedEventArgs e)
 		{
-			((_model.Module as GTMBlock)).SetupAndRunSimulation(_model.Data.Image, _model.Data.RegionData.RegionParameter, true);
+			(_model.Module as GTMBlock).SetupAndRunSimulation(_model.Data.Image, _model.Data.RegionData.RegionParameter, true);
 		}
 	}
 }
