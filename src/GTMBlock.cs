@@ -23,11 +23,9 @@ namespace GTM
 			string moduleDescription = "Global Tone Mapping";
 			ChromatixModel model = new GTMModel();
 
-            ViewInfo[] _views;
+            ViewInfo[] views = new ViewInfo[] { new ViewInfo("GTM", "GTM", ViewType.View_2D, null,  true, false, "GTM", true)};
 
-            _views = new ViewInfo[] { new ChromatixFramework.ViewInfo("GTM", "GTM", ViewType.View_2D, null,  true, false, "GTM", true)};
-
-            base.Setup(  ModuleType.Image, chromatixVersion, moduleName, ISPBlockID.isp_block_colour_processing, ISPBlockFunction.ISP_BlockFunction_Color_Transform, ImageDataFormat.YCbCr, ImageDataFormat.YCbCr, false, false, true, model, _views, moduleDescription);
+            base.Setup(  ModuleType.Image, chromatixVersion, moduleName, ISPBlockID.isp_block_colour_processing, ISPBlockFunction.ISP_BlockFunction_Color_Transform, ImageDataFormat.YCbCr, ImageDataFormat.YCbCr, false, false, true, model, views, moduleDescription);
             InputBpp = 14;
             OutputBpp = 14;
 
